@@ -1,0 +1,402 @@
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Drawing;
+
+using System.Windows.Forms;
+namespace GeometryConverter1050.frm
+{
+	[Microsoft.VisualBasic.CompilerServices.DesignerGenerated()]
+	public partial class frmLineDensify : System.Windows.Forms.UserControl
+	{
+		
+		//UserControl overrides dispose to clean up the component list.
+		[DebuggerNonUserCode()]
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && components != null) {
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+		
+		//Required by the Windows Form Designer
+		private System.ComponentModel.IContainer components;
+		public System.Windows.Forms.ToolTip ToolTip1;
+		public System.Windows.Forms.RadioButton _optEdge_0;
+		public System.Windows.Forms.RadioButton _optEdge_1;
+		public System.Windows.Forms.Button cmdOpenInFile;
+		public System.Windows.Forms.TextBox txtOutputFile;
+		public System.Windows.Forms.Button cmdOpenOutFile;
+		public System.Windows.Forms.ComboBox cmbInputFile;
+		public System.Windows.Forms.TextBox txtToleranceValue;
+		public System.Windows.Forms.Button cmdHelp;
+		public System.Windows.Forms.Button cmdClose;
+		public System.Windows.Forms.Button cmdNext;
+		public System.Windows.Forms.Button cmdBack;
+		public System.Windows.Forms.CheckBox chkMValue;
+		public System.Windows.Forms.CheckBox chkZValue;
+		public System.Windows.Forms.Label Label4;
+		public System.Windows.Forms.Label _Label3_2;
+		public System.Windows.Forms.Label _Label3_1;
+		public System.Windows.Forms.Label _Label3_0;
+		public System.Windows.Forms.Label lblUnit;
+		public System.Windows.Forms.PictureBox Image2;
+		public System.Windows.Forms.Label lblConvWays;
+		public System.Windows.Forms.PictureBox Image1;
+		//NOTE: 以下のプロシージャは Windows Form デザイナで必要です
+		//変更するには、Windows Form デザイナを使用してください。
+		//コード エディタでは、変更しないでください。
+		[DebuggerStepThrough()]
+		private void InitializeComponent()
+		{
+			this.components = new System.ComponentModel.Container();
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmLineDensify));
+			this.ToolTip1 = new System.Windows.Forms.ToolTip(this.components);
+			this._optEdge_0 = new System.Windows.Forms.RadioButton();
+			this._optEdge_1 = new System.Windows.Forms.RadioButton();
+			this.cmdOpenInFile = new System.Windows.Forms.Button();
+			this.txtOutputFile = new System.Windows.Forms.TextBox();
+			this.cmdOpenOutFile = new System.Windows.Forms.Button();
+			this.cmbInputFile = new System.Windows.Forms.ComboBox();
+			this.txtToleranceValue = new System.Windows.Forms.TextBox();
+			this.cmdHelp = new System.Windows.Forms.Button();
+			this.cmdClose = new System.Windows.Forms.Button();
+			this.cmdNext = new System.Windows.Forms.Button();
+			this.cmdBack = new System.Windows.Forms.Button();
+			this.chkMValue = new System.Windows.Forms.CheckBox();
+			this.chkZValue = new System.Windows.Forms.CheckBox();
+			this.Label4 = new System.Windows.Forms.Label();
+			this._Label3_2 = new System.Windows.Forms.Label();
+			this._Label3_1 = new System.Windows.Forms.Label();
+			this._Label3_0 = new System.Windows.Forms.Label();
+			this.lblUnit = new System.Windows.Forms.Label();
+			this.lblConvWays = new System.Windows.Forms.Label();
+			this.Image2 = new System.Windows.Forms.PictureBox();
+			this.Image1 = new System.Windows.Forms.PictureBox();
+			((System.ComponentModel.ISupportInitialize)this.Image2).BeginInit();
+			((System.ComponentModel.ISupportInitialize)this.Image1).BeginInit();
+			this.SuspendLayout();
+			//
+			//_optEdge_0
+			//
+			this._optEdge_0.BackColor = System.Drawing.SystemColors.Control;
+			this._optEdge_0.Checked = true;
+			this._optEdge_0.Cursor = System.Windows.Forms.Cursors.Default;
+			this._optEdge_0.ForeColor = System.Drawing.SystemColors.ControlText;
+			this._optEdge_0.Location = new System.Drawing.Point(60, 187);
+			this._optEdge_0.Name = "_optEdge_0";
+			this._optEdge_0.RightToLeft = System.Windows.Forms.RightToLeft.No;
+			this._optEdge_0.Size = new System.Drawing.Size(73, 33);
+			this._optEdge_0.TabIndex = 37;
+			this._optEdge_0.TabStop = true;
+			this._optEdge_0.Text = "始点から";
+			this._optEdge_0.UseVisualStyleBackColor = false;
+			//
+			//_optEdge_1
+			//
+			this._optEdge_1.BackColor = System.Drawing.SystemColors.Control;
+			this._optEdge_1.Cursor = System.Windows.Forms.Cursors.Default;
+			this._optEdge_1.ForeColor = System.Drawing.SystemColors.ControlText;
+			this._optEdge_1.Location = new System.Drawing.Point(60, 211);
+			this._optEdge_1.Name = "_optEdge_1";
+			this._optEdge_1.RightToLeft = System.Windows.Forms.RightToLeft.No;
+			this._optEdge_1.Size = new System.Drawing.Size(73, 33);
+			this._optEdge_1.TabIndex = 38;
+			this._optEdge_1.TabStop = true;
+			this._optEdge_1.Text = "終点から";
+			this._optEdge_1.UseVisualStyleBackColor = false;
+			//
+			//cmdOpenInFile
+			//
+			this.cmdOpenInFile.BackColor = System.Drawing.SystemColors.Control;
+			this.cmdOpenInFile.Cursor = System.Windows.Forms.Cursors.Default;
+			this.cmdOpenInFile.ForeColor = System.Drawing.SystemColors.ControlText;
+			this.cmdOpenInFile.Image = GeometryConverter1050.Properties.Resources.GenericOpen16;
+			this.cmdOpenInFile.Location = new System.Drawing.Point(329, 70);
+			this.cmdOpenInFile.Name = "cmdOpenInFile";
+			this.cmdOpenInFile.RightToLeft = System.Windows.Forms.RightToLeft.No;
+			this.cmdOpenInFile.Size = new System.Drawing.Size(28, 24);
+			this.cmdOpenInFile.TabIndex = 34;
+			this.cmdOpenInFile.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+			this.cmdOpenInFile.UseVisualStyleBackColor = false;
+			this.cmdOpenInFile.Click += new System.EventHandler(this.cmdOpenInFile_Click);
+			//
+			//txtOutputFile
+			//
+			this.txtOutputFile.AcceptsReturn = true;
+			this.txtOutputFile.BackColor = System.Drawing.SystemColors.Window;
+			this.txtOutputFile.Cursor = System.Windows.Forms.Cursors.IBeam;
+			this.txtOutputFile.Enabled = false;
+			this.txtOutputFile.ForeColor = System.Drawing.SystemColors.WindowText;
+			this.txtOutputFile.Location = new System.Drawing.Point(42, 119);
+			this.txtOutputFile.MaxLength = 0;
+			this.txtOutputFile.Name = "txtOutputFile";
+			this.txtOutputFile.RightToLeft = System.Windows.Forms.RightToLeft.No;
+			this.txtOutputFile.Size = new System.Drawing.Size(271, 19);
+			this.txtOutputFile.TabIndex = 33;
+			//
+			//cmdOpenOutFile
+			//
+			this.cmdOpenOutFile.BackColor = System.Drawing.SystemColors.Control;
+			this.cmdOpenOutFile.Cursor = System.Windows.Forms.Cursors.Default;
+			this.cmdOpenOutFile.ForeColor = System.Drawing.SystemColors.ControlText;
+			this.cmdOpenOutFile.Image = GeometryConverter1050.Properties.Resources.GenericOpen16;
+			this.cmdOpenOutFile.Location = new System.Drawing.Point(329, 119);
+			this.cmdOpenOutFile.Name = "cmdOpenOutFile";
+			this.cmdOpenOutFile.RightToLeft = System.Windows.Forms.RightToLeft.No;
+			this.cmdOpenOutFile.Size = new System.Drawing.Size(28, 24);
+			this.cmdOpenOutFile.TabIndex = 32;
+			this.cmdOpenOutFile.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+			this.cmdOpenOutFile.UseVisualStyleBackColor = false;
+			this.cmdOpenOutFile.Click += new System.EventHandler(this.cmdOpenOutFile_Click);
+			//
+			//cmbInputFile
+			//
+			this.cmbInputFile.BackColor = System.Drawing.SystemColors.Window;
+			this.cmbInputFile.Cursor = System.Windows.Forms.Cursors.Default;
+			this.cmbInputFile.ForeColor = System.Drawing.SystemColors.WindowText;
+			this.cmbInputFile.Location = new System.Drawing.Point(42, 70);
+			this.cmbInputFile.Name = "cmbInputFile";
+			this.cmbInputFile.RightToLeft = System.Windows.Forms.RightToLeft.No;
+			this.cmbInputFile.Size = new System.Drawing.Size(274, 20);
+			this.cmbInputFile.TabIndex = 31;
+			this.cmbInputFile.SelectedIndexChanged += new System.EventHandler(this.cmbInputFile_SelectedIndexChanged);
+			//
+			//txtToleranceValue
+			//
+			this.txtToleranceValue.AcceptsReturn = true;
+			this.txtToleranceValue.BackColor = System.Drawing.SystemColors.Menu;
+			this.txtToleranceValue.Cursor = System.Windows.Forms.Cursors.IBeam;
+			this.txtToleranceValue.ForeColor = System.Drawing.SystemColors.WindowText;
+			this.txtToleranceValue.ImeMode = System.Windows.Forms.ImeMode.Off;
+			this.txtToleranceValue.Location = new System.Drawing.Point(105, 244);
+			this.txtToleranceValue.MaxLength = 0;
+			this.txtToleranceValue.Name = "txtToleranceValue";
+			this.txtToleranceValue.RightToLeft = System.Windows.Forms.RightToLeft.No;
+			this.txtToleranceValue.Size = new System.Drawing.Size(67, 19);
+			this.txtToleranceValue.TabIndex = 28;
+			this.txtToleranceValue.Text = "1";
+			this.txtToleranceValue.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+			//
+			//cmdHelp
+			//
+			this.cmdHelp.BackColor = System.Drawing.SystemColors.Control;
+			this.cmdHelp.Cursor = System.Windows.Forms.Cursors.Default;
+			this.cmdHelp.ForeColor = System.Drawing.SystemColors.ControlText;
+			this.cmdHelp.Location = new System.Drawing.Point(105, 315);
+			this.cmdHelp.Name = "cmdHelp";
+			this.cmdHelp.RightToLeft = System.Windows.Forms.RightToLeft.No;
+			this.cmdHelp.Size = new System.Drawing.Size(57, 25);
+			this.cmdHelp.TabIndex = 27;
+			this.cmdHelp.Text = "使い方";
+			this.cmdHelp.UseVisualStyleBackColor = false;
+			this.cmdHelp.Click += new System.EventHandler(this.cmdHelp_Click);
+			//
+			//cmdClose
+			//
+			this.cmdClose.BackColor = System.Drawing.SystemColors.Control;
+			this.cmdClose.Cursor = System.Windows.Forms.Cursors.Default;
+			this.cmdClose.ForeColor = System.Drawing.SystemColors.ControlText;
+			this.cmdClose.Location = new System.Drawing.Point(21, 315);
+			this.cmdClose.Name = "cmdClose";
+			this.cmdClose.RightToLeft = System.Windows.Forms.RightToLeft.No;
+			this.cmdClose.Size = new System.Drawing.Size(57, 25);
+			this.cmdClose.TabIndex = 23;
+			this.cmdClose.Text = "閉じる";
+			this.cmdClose.UseVisualStyleBackColor = false;
+			this.cmdClose.Click += new System.EventHandler(this.cmdClose_Click);
+			//
+			//cmdNext
+			//
+			this.cmdNext.BackColor = System.Drawing.SystemColors.Control;
+			this.cmdNext.Cursor = System.Windows.Forms.Cursors.Default;
+			this.cmdNext.ForeColor = System.Drawing.SystemColors.ControlText;
+			this.cmdNext.Location = new System.Drawing.Point(350, 315);
+			this.cmdNext.Name = "cmdNext";
+			this.cmdNext.RightToLeft = System.Windows.Forms.RightToLeft.No;
+			this.cmdNext.Size = new System.Drawing.Size(57, 25);
+			this.cmdNext.TabIndex = 25;
+			this.cmdNext.Text = "実行";
+			this.cmdNext.UseVisualStyleBackColor = false;
+			this.cmdNext.Click += new System.EventHandler(this.cmdNext_Click);
+			//
+			//cmdBack
+			//
+			this.cmdBack.BackColor = System.Drawing.SystemColors.Control;
+			this.cmdBack.Cursor = System.Windows.Forms.Cursors.Default;
+			this.cmdBack.ForeColor = System.Drawing.SystemColors.ControlText;
+			this.cmdBack.Location = new System.Drawing.Point(266, 315);
+			this.cmdBack.Name = "cmdBack";
+			this.cmdBack.RightToLeft = System.Windows.Forms.RightToLeft.No;
+			this.cmdBack.Size = new System.Drawing.Size(56, 25);
+			this.cmdBack.TabIndex = 24;
+			this.cmdBack.Text = "＜戻る";
+			this.cmdBack.UseVisualStyleBackColor = false;
+			this.cmdBack.Click += new System.EventHandler(this.cmdBack_Click);
+			//
+			//chkMValue
+			//
+			this.chkMValue.BackColor = System.Drawing.SystemColors.Control;
+			this.chkMValue.Cursor = System.Windows.Forms.Cursors.Default;
+			this.chkMValue.Enabled = false;
+			this.chkMValue.ForeColor = System.Drawing.SystemColors.ControlText;
+			this.chkMValue.Location = new System.Drawing.Point(124, 141);
+			this.chkMValue.Name = "chkMValue";
+			this.chkMValue.RightToLeft = System.Windows.Forms.RightToLeft.No;
+			this.chkMValue.Size = new System.Drawing.Size(97, 33);
+			this.chkMValue.TabIndex = 22;
+			this.chkMValue.Text = "M値を継承";
+			this.chkMValue.UseVisualStyleBackColor = false;
+			//
+			//chkZValue
+			//
+			this.chkZValue.BackColor = System.Drawing.SystemColors.Control;
+			this.chkZValue.Cursor = System.Windows.Forms.Cursors.Default;
+			this.chkZValue.Enabled = false;
+			this.chkZValue.ForeColor = System.Drawing.SystemColors.ControlText;
+			this.chkZValue.Location = new System.Drawing.Point(40, 141);
+			this.chkZValue.Name = "chkZValue";
+			this.chkZValue.RightToLeft = System.Windows.Forms.RightToLeft.No;
+			this.chkZValue.Size = new System.Drawing.Size(95, 35);
+			this.chkZValue.TabIndex = 21;
+			this.chkZValue.Text = "Z値を継承";
+			this.chkZValue.UseVisualStyleBackColor = false;
+			//
+			//Label4
+			//
+			this.Label4.AutoSize = true;
+			this.Label4.BackColor = System.Drawing.SystemColors.Control;
+			this.Label4.Cursor = System.Windows.Forms.Cursors.Default;
+			this.Label4.ForeColor = System.Drawing.SystemColors.ControlText;
+			this.Label4.Location = new System.Drawing.Point(42, 175);
+			this.Label4.Name = "Label4";
+			this.Label4.RightToLeft = System.Windows.Forms.RightToLeft.No;
+			this.Label4.Size = new System.Drawing.Size(59, 12);
+			this.Label4.TabIndex = 39;
+			this.Label4.Text = "出力方法：";
+			//
+			//_Label3_2
+			//
+			this._Label3_2.AutoSize = true;
+			this._Label3_2.BackColor = System.Drawing.SystemColors.Control;
+			this._Label3_2.Cursor = System.Windows.Forms.Cursors.Default;
+			this._Label3_2.ForeColor = System.Drawing.SystemColors.ControlText;
+			this._Label3_2.Location = new System.Drawing.Point(28, 105);
+			this._Label3_2.Name = "_Label3_2";
+			this._Label3_2.RightToLeft = System.Windows.Forms.RightToLeft.No;
+			this._Label3_2.Size = new System.Drawing.Size(69, 12);
+			this._Label3_2.TabIndex = 36;
+			this._Label3_2.Text = "出力ファイル：";
+			//
+			//_Label3_1
+			//
+			this._Label3_1.AutoSize = true;
+			this._Label3_1.BackColor = System.Drawing.SystemColors.Control;
+			this._Label3_1.Cursor = System.Windows.Forms.Cursors.Default;
+			this._Label3_1.ForeColor = System.Drawing.SystemColors.ControlText;
+			this._Label3_1.Location = new System.Drawing.Point(28, 56);
+			this._Label3_1.Name = "_Label3_1";
+			this._Label3_1.RightToLeft = System.Windows.Forms.RightToLeft.No;
+			this._Label3_1.Size = new System.Drawing.Size(63, 12);
+			this._Label3_1.TabIndex = 35;
+			this._Label3_1.Text = "入力レイヤー：";
+			//
+			//_Label3_0
+			//
+			this._Label3_0.AutoSize = true;
+			this._Label3_0.BackColor = System.Drawing.SystemColors.Control;
+			this._Label3_0.Cursor = System.Windows.Forms.Cursors.Default;
+			this._Label3_0.ForeColor = System.Drawing.SystemColors.ControlText;
+			this._Label3_0.Location = new System.Drawing.Point(42, 247);
+			this._Label3_0.Name = "_Label3_0";
+			this._Label3_0.RightToLeft = System.Windows.Forms.RightToLeft.No;
+			this._Label3_0.Size = new System.Drawing.Size(59, 12);
+			this._Label3_0.TabIndex = 30;
+			this._Label3_0.Text = "指定間隔：";
+			this._Label3_0.TextAlign = System.Drawing.ContentAlignment.TopRight;
+			//
+			//lblUnit
+			//
+			this.lblUnit.AutoSize = true;
+			this.lblUnit.BackColor = System.Drawing.Color.Transparent;
+			this.lblUnit.Cursor = System.Windows.Forms.Cursors.Default;
+			this.lblUnit.ForeColor = System.Drawing.SystemColors.ControlText;
+			this.lblUnit.Location = new System.Drawing.Point(182, 248);
+			this.lblUnit.Name = "lblUnit";
+			this.lblUnit.RightToLeft = System.Windows.Forms.RightToLeft.No;
+			this.lblUnit.Size = new System.Drawing.Size(53, 12);
+			this.lblUnit.TabIndex = 29;
+			this.lblUnit.Text = "単位不明";
+			//
+			//lblConvWays
+			//
+			this.lblConvWays.AutoSize = true;
+			this.lblConvWays.BackColor = System.Drawing.SystemColors.Control;
+			this.lblConvWays.Cursor = System.Windows.Forms.Cursors.Default;
+			this.lblConvWays.Font = new System.Drawing.Font("ＭＳ Ｐゴシック", 12f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, Convert.ToByte(128));
+			this.lblConvWays.ForeColor = System.Drawing.SystemColors.ControlText;
+			this.lblConvWays.Location = new System.Drawing.Point(7, 7);
+			this.lblConvWays.Name = "lblConvWays";
+			this.lblConvWays.RightToLeft = System.Windows.Forms.RightToLeft.No;
+			this.lblConvWays.Size = new System.Drawing.Size(247, 16);
+			this.lblConvWays.TabIndex = 26;
+			this.lblConvWays.Text = "ラインに指定した間隔で頂点発生";
+			//
+			//Image2
+			//
+			this.Image2.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+			this.Image2.Cursor = System.Windows.Forms.Cursors.Default;
+			this.Image2.Location = new System.Drawing.Point(7, 28);
+			this.Image2.Name = "Image2";
+			this.Image2.Size = new System.Drawing.Size(407, 274);
+			this.Image2.TabIndex = 40;
+			this.Image2.TabStop = false;
+			//
+			//Image1
+			//
+			this.Image1.Cursor = System.Windows.Forms.Cursors.Default;
+			this.Image1.Image = (System.Drawing.Image)resources.GetObject("Image1.Image");
+			this.Image1.Location = new System.Drawing.Point(238, 126);
+			this.Image1.Name = "Image1";
+			this.Image1.Size = new System.Drawing.Size(173, 173);
+			this.Image1.TabIndex = 41;
+			this.Image1.TabStop = false;
+			//
+			//frmLineDensify
+			//
+			this.AutoScaleDimensions = new System.Drawing.SizeF(6f, 12f);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.Controls.Add(this._optEdge_0);
+			this.Controls.Add(this._optEdge_1);
+			this.Controls.Add(this.cmdOpenInFile);
+			this.Controls.Add(this.txtOutputFile);
+			this.Controls.Add(this.cmdOpenOutFile);
+			this.Controls.Add(this.cmbInputFile);
+			this.Controls.Add(this.txtToleranceValue);
+			this.Controls.Add(this.cmdHelp);
+			this.Controls.Add(this.cmdClose);
+			this.Controls.Add(this.cmdNext);
+			this.Controls.Add(this.cmdBack);
+			this.Controls.Add(this.chkMValue);
+			this.Controls.Add(this.chkZValue);
+			this.Controls.Add(this.Label4);
+			this.Controls.Add(this._Label3_2);
+			this.Controls.Add(this._Label3_1);
+			this.Controls.Add(this._Label3_0);
+			this.Controls.Add(this.lblUnit);
+			this.Controls.Add(this.Image2);
+			this.Controls.Add(this.lblConvWays);
+			this.Controls.Add(this.Image1);
+			this.Location = new System.Drawing.Point(3, 22);
+			this.Name = "frmLineDensify";
+			this.Size = new System.Drawing.Size(421, 355);
+			this.Load += new System.EventHandler(this.frmLineDensify_Load);
+			((System.ComponentModel.ISupportInitialize)this.Image2).EndInit();
+			((System.ComponentModel.ISupportInitialize)this.Image1).EndInit();
+			this.ResumeLayout(false);
+			this.PerformLayout();
+		}
+	}
+	
+}

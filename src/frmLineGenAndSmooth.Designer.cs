@@ -1,0 +1,3 @@
+namespace GeometryConverter1050.frm
+{
+}
