@@ -168,7 +168,7 @@ namespace GeometryConverter1050.frm
 			col1.HeaderText = "ID";
 			col1.Name = "ID";
 			col1.HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
-			col1.Width = 0;
+			col1.Width = col1.MinimumWidth;//Monoは最小幅未満で例外（.NETは最小幅に丸める）
 			col1.Visible = false;
 
 
@@ -217,7 +217,7 @@ namespace GeometryConverter1050.frm
 			col6.HeaderText = "フラグ";
 			col6.Name = "フラグ";
 			col6.HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
-			col6.Width = 0;
+			col6.Width = col6.MinimumWidth;//Monoは最小幅未満で例外（.NETは最小幅に丸める）
 			col6.Visible = false;
 
 			DataGridView1.Columns.Add(col6);
@@ -517,6 +517,7 @@ namespace GeometryConverter1050.frm
 			} else {
 				txtOutputFile.Text = "";
 			}
+            if (DataGridView1.Columns.Count > 2)//入力レイヤー未選択時は列が無い
             if (Strings.Right(txtOutputFile.Text, 3) == "shp")
             {
                 DataGridView1.Columns[2].Visible = false;

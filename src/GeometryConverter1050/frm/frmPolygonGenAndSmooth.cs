@@ -286,7 +286,7 @@ namespace GeometryConverter1050.frm
 
 			//スムージングの場合
 
-			if (mdlConst.strConvertSelect == "LineSmooth")
+			if (mdlConst.strConvertSelect == "PolygonSmooth")
 			{
 				douTolerance = 0;
 			}

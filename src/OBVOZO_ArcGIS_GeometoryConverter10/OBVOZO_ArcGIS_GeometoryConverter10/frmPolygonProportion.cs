@@ -137,23 +137,6 @@ namespace GeometryConverter1050.frm
                         }
                     }
                 }
-                ListView1.Items.Clear();
-                {
-                    int i = 0;
-
-                    for (i = 0; i <= (pInputFeatureClass.Fields.FieldCount - 1); i++)
-                    {
-                        if (
-                        (pInputFeatureClass.Fields.get_Field(i).Type == esriFieldType.esriFieldTypeInteger) ||
-                        (pInputFeatureClass.Fields.get_Field(i).Type == esriFieldType.esriFieldTypeSingle) ||
-                        (pInputFeatureClass.Fields.get_Field(i).Type == esriFieldType.esriFieldTypeDouble) ||
-                        (pInputFeatureClass.Fields.get_Field(i).Type == esriFieldType.esriFieldTypeSmallInteger))
-                        {
-                            ListView1.Items.Add("").Text = pInputFeatureClass.Fields.get_Field(i).Name;
-                        }
-                    }
-                }
-                ListView1.Refresh();
             }
         }
 

@@ -86,11 +86,9 @@ namespace GeometryConverter1050.frm
         // 入力ソース参照ボタンが押下される
         private void cmdOpenInFile_Click(object sender, EventArgs e)
         {
-            cmbGroupField.Items.Clear();
-
             string sDirName = "";
             string sFileName = "";
-            bool boolDialog = mdl.mdlDialog.BrowseForInputName(ref sDirName, ref sFileName, ESRI.ArcGIS.Geodatabase.esriDatasetType.esriDTFeatureClass, "POINT", this.Handle.ToInt32(), ref mdl.mdlConst.pInputFlayer);
+            bool boolDialog = mdl.mdlDialog.BrowseForInputName(ref sDirName, ref sFileName, ESRI.ArcGIS.Geodatabase.esriDatasetType.esriDTFeatureClass, "POLYGON", this.Handle.ToInt32(), ref mdl.mdlConst.pInputFlayer);
             ESRI.ArcGIS.Geodatabase.IFeatureClass pInputCopyFeatureClass = null;
             if (boolDialog == true)
             {
@@ -109,17 +107,7 @@ namespace GeometryConverter1050.frm
                             chkZValue.Enabled = true;
                         }
                     }
-					if (pInputCopyFeatureClass.Fields.Field[intTemp].Type != ESRI.ArcGIS.Geodatabase.esriFieldType.esriFieldTypeBlob &&
-						pInputCopyFeatureClass.Fields.Field[intTemp].Type != ESRI.ArcGIS.Geodatabase.esriFieldType.esriFieldTypeDate &&
-						pInputCopyFeatureClass.Fields.Field[intTemp].Type != ESRI.ArcGIS.Geodatabase.esriFieldType.esriFieldTypeGeometry &&
-						pInputCopyFeatureClass.Fields.Field[intTemp].Type != ESRI.ArcGIS.Geodatabase.esriFieldType.esriFieldTypeGlobalID &&
-                        pInputCopyFeatureClass.Fields.Field[intTemp].Type != ESRI.ArcGIS.Geodatabase.esriFieldType.esriFieldTypeGUID &&
-                        !(pInputCopyFeatureClass.Fields.Field[intTemp].Name.ToLower() == "objectid"))
-					{
-						cmbGroupField.Items.Add(pInputCopyFeatureClass.Fields.Field[intTemp].Name);
-                    }
                 }
-                cmbGroupField.Text = cmbGroupField.Items[0].ToString();
             }
         }
 

@@ -160,7 +160,7 @@ IFeatureClass pInFClass = null;
                                 dblX = pNew_Point.X - pTemp_Point.X;
                                 dblY = pNew_Point.Y - pTemp_Point.Y;
 
-                                if (Math.Sqrt(Math.Pow(dblX, 2)+ Math.Pow(dblY, 2)) < dblToleranceValue)
+                                if (Math.Sqrt(Math.Pow(dblX, 2)+ Math.Pow(dblY, 2)) < dblDistanceValue)
                                 {
                                     blnVal = true;
                                 }
