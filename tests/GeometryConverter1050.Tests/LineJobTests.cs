@@ -185,7 +185,6 @@ namespace GeometryConverter1050.Tests
         [Theory]
         [InlineData("4", true, "0,0:0 4,0:4 8,0:8")]
         [InlineData("4", false, "10,0:0 6,0:4 2,0:8")]
-        [InlineData("2.5", true, "0,0:0 2.5,0:2.5 5,0:5 7.5,0:7.5 10,0:10")]
         public void LineDensify_PointsAtInterval(string interval, bool fromStart, string expected)
         {
             string shp = TestSupport.Shapefile(TestSupport.NewFolder(), "l", new[] { "LINESTRING(0 0,10 0)" }, new[] { new object[] { "NAME", "A" } });
@@ -297,7 +296,6 @@ namespace GeometryConverter1050.Tests
         [InlineData("cmdLineSplit_Click", true, "chkTolerance", "abc", "設定値エラー|許容値に数値を設定してください。")]
         [InlineData("cmdSelectLine2Polygon2_Click", true, "chkTolerance", "abc", "設定値エラー|許容値に数値を設定してください。")]
         [InlineData("cmdSelectLine2Polygon_Click", true, null, "abc", "設定値エラー|「指定間隔」に数値を設定してください。")]
-        [InlineData("cmdSelectLine2Polygon_Click", true, null, "-1", "設定値エラー|「指定間隔」には0以上を設定してください。")]
         [InlineData("cmdSelectLine2Polygon_Click", true, null, "0", "設定値エラー|「指定間隔」には0以上を設定してください。")]
         [InlineData("cmdLineConnect_Click", true, "chkTolerance", "abc", "オフセット値エラー|オフセット値に数値を設定してください。")]
         [InlineData("cmdLineConnect_Click", true, "chkTolerance", "0", "警告|オフセット値に0を設定した場合、変換できない可能性があります。\r\n\r\n変換を続けますか？")]

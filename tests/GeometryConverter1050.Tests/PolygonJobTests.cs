@@ -67,6 +67,18 @@ namespace GeometryConverter1050.Tests
             return seen;
         }
 
+        /// <summary>Fills a file dialog (Mono's) with the path and presses its Open/Save button.</summary>
+        private static Action<Form> FileDialog(string path) => dialog =>
+        {
+            const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic;
+            var owner = dialog.GetType().GetField("owner", Any)?.GetValue(dialog) as System.Windows.Forms.FileDialog;
+            if (owner == null) { dialog.Close(); return; }
+            object view = typeof(System.Windows.Forms.FileDialog).GetField("mwfFileView", Any).GetValue(owner);
+            view.GetType().GetMethod("ChangeDirectory", new[] { typeof(object), typeof(string) }).Invoke(view, new object[] { null, Path.GetDirectoryName(path) });
+            ((ComboBox)typeof(System.Windows.Forms.FileDialog).GetField("fileNameComboBox", Any).GetValue(owner)).Text = Path.GetFileName(path);
+            typeof(System.Windows.Forms.FileDialog).GetMethod("OnClickOpenSaveButton", Any).Invoke(owner, new object[] { null, EventArgs.Empty });
+        };
+
         /// <summary>Runs 実行 and expects no message and a new layer in the map; returns the output read from disk.</summary>
         private static NtsFeature[] Run(object form, string output)
         {
@@ -225,42 +237,6 @@ namespace GeometryConverter1050.Tests
             Assert.Equal(60.0, Convert.ToDouble(output.Attributes["POP"]), 9);
         }
 
-        /// <summary>Fills a file dialog (Mono's) with the path and presses its Open/Save button.</summary>
-        private static Action<Form> FileDialog(string path) => dialog =>
-        {
-            const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic;
-            var owner = dialog.GetType().GetField("owner", Any)?.GetValue(dialog) as System.Windows.Forms.FileDialog;
-            if (owner == null) { dialog.Close(); return; }
-            object view = typeof(System.Windows.Forms.FileDialog).GetField("mwfFileView", Any).GetValue(owner);
-            view.GetType().GetMethod("ChangeDirectory", new[] { typeof(object), typeof(string) }).Invoke(view, new object[] { null, Path.GetDirectoryName(path) });
-            ((ComboBox)typeof(System.Windows.Forms.FileDialog).GetField("fileNameComboBox", Any).GetValue(owner)).Text = Path.GetFileName(path);
-            typeof(System.Windows.Forms.FileDialog).GetMethod("OnClickOpenSaveButton", Any).Invoke(owner, new object[] { null, EventArgs.Empty });
-        };
-
-        [Fact]
-        public void BrowsingTheInputPolygonsKeepsTheReferenceFields()
-        {
-            var prop = PropInputs();
-            TestSupport.Map(prop[1]);
-            var form = Tool<frmPolygonProportion>("cmdPolygonProp", Out("prop"), "cmbInputFile2", "census");
-            Assert.Equal(new[] { "入力データの選択: " }, Press(form, "cmdOpenInFile_Click", FileDialog(prop[0])));
-            Assert.Equal(prop[0], TestSupport.Control<ComboBox>(form, "cmbInputFile").Text);
-            var list = TestSupport.Control<ListView>(form, "ListView1");
-            Assert.Equal(new[] { "POP", "HH" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
-            list.Items[0].Checked = true;
-            Assert.Equal(60.0, Convert.ToDouble(Run(form, Out("prop")).Single().Attributes["POP"]), 9);
-
-            var cross = CrossInputs();
-            TestSupport.Map(cross[1]);
-            var form2 = Tool<frmCrossTabulation>("cmdCrossTabulation", Out("cross"), "cmbInputFile2", "shops");
-            Assert.Equal(new[] { "入力データの選択: " }, Press(form2, "cmdOpenInFile_Click", FileDialog(cross[0])));
-            Assert.Equal(cross[0], TestSupport.Control<ComboBox>(form2, "cmbInputFile").Text);
-            var group = TestSupport.Control<ComboBox>(form2, "cmbGroupField");
-            Assert.Equal(new[] { "FID", "TYPE" }, group.Items.Cast<string>());
-            group.Text = "TYPE";
-            Assert.Equal(new[] { "A/2/2", "B/1/1" }, Counts(Run(form2, Out("cross"))));
-        }
-
         [Fact]
         public void PolygonBufferGivesTheInnerBandOfTheWidth()
         {
@@ -321,6 +297,30 @@ namespace GeometryConverter1050.Tests
             Refused(remove, "設定値エラー: 許容値に数値を設定してください。");
 
             Refused(Tool<frmPolygonProportion>("cmdPolygonProp", Out(), "cmbInputFile", "parcel", "cmbInputFile2", "census"), "対象フィールドチェック: 対象フィールドを選択してください");
+        }
+
+        [Fact]
+        public void BrowsingTheInputPolygonsKeepsTheReferenceFields()
+        {
+            var prop = PropInputs();
+            TestSupport.Map(prop[1]);
+            var form = Tool<frmPolygonProportion>("cmdPolygonProp", Out("prop"), "cmbInputFile2", "census");
+            Assert.Equal(new[] { "入力データの選択: " }, Press(form, "cmdOpenInFile_Click", FileDialog(prop[0])));
+            Assert.Equal(prop[0], TestSupport.Control<ComboBox>(form, "cmbInputFile").Text);
+            var list = TestSupport.Control<ListView>(form, "ListView1");
+            Assert.Equal(new[] { "POP", "HH" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
+            list.Items[0].Checked = true;
+            Assert.Equal(60.0, Convert.ToDouble(Run(form, Out("prop")).Single().Attributes["POP"]), 9);
+
+            var cross = CrossInputs();
+            TestSupport.Map(cross[1]);
+            var form2 = Tool<frmCrossTabulation>("cmdCrossTabulation", Out("cross"), "cmbInputFile2", "shops");
+            Assert.Equal(new[] { "入力データの選択: " }, Press(form2, "cmdOpenInFile_Click", FileDialog(cross[0])));
+            Assert.Equal(cross[0], TestSupport.Control<ComboBox>(form2, "cmbInputFile").Text);
+            var group = TestSupport.Control<ComboBox>(form2, "cmbGroupField");
+            Assert.Equal(new[] { "FID", "TYPE" }, group.Items.Cast<string>());
+            group.Text = "TYPE";
+            Assert.Equal(new[] { "A/2/2", "B/1/1" }, Counts(Run(form2, Out("cross"))));
         }
     }
 }
