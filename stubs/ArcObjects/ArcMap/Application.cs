@@ -29,12 +29,6 @@ namespace ESRI.ArcGIS.ArcMap
             get { return m_document; }
         }
 
-        /// <summary>The editor extension; the host and tests set its EditState through it.</summary>
-        internal EditorClass EditorExtension
-        {
-            get { return m_editor; }
-        }
-
         /// <summary>The extension registered under the UID (ProgID or CLSID); null when there is none, as in ArcMap.</summary>
         public IExtension FindExtensionByCLSID(UID extensionCLSID)
         {
