@@ -1,4 +1,4 @@
-// Stand-in for ArcObjects: COM indexed properties (pFields.Field[i], pFeature.Value[i] = v) as plain C#.
+// Stand-in for ArcObjects: COM indexed properties (pFields.Field[i], pFeature.Value[i] = v) as plain C#, the enumerators, paths.
 using System;
 
 namespace ESRI.ArcGIS
@@ -23,6 +23,28 @@ namespace ESRI.ArcGIS
                 if (m_set == null) throw new NotSupportedException("read-only indexed property");
                 m_set(index, value);
             }
+        }
+    }
+
+    /// <summary>The enumerators ArcObjects hands out (IEnumDataset, IEnumGxObject, ...): Next until null, Reset to start again.</summary>
+    public class ListEnum<T> where T : class
+    {
+        private readonly System.Collections.Generic.IList<T> m_items;
+        private int m_next;
+
+        internal ListEnum(System.Collections.Generic.IList<T> items)
+        {
+            m_items = items;
+        }
+
+        public T Next()
+        {
+            return m_next < m_items.Count ? m_items[m_next++] : null;
+        }
+
+        public void Reset()
+        {
+            m_next = 0;
         }
     }
 

@@ -91,24 +91,10 @@ namespace ESRI.ArcGIS.Catalog
         }
     }
 
-    internal sealed class EnumGxObject : IEnumGxObject
+    internal sealed class EnumGxObject : ListEnum<IGxObject>, IEnumGxObject
     {
-        private readonly List<IGxObject> m_objects;
-        private int m_next;
-
-        internal EnumGxObject(List<IGxObject> objects)
+        internal EnumGxObject(List<IGxObject> items) : base(items)
         {
-            m_objects = objects;
-        }
-
-        public IGxObject Next()
-        {
-            return m_next < m_objects.Count ? m_objects[m_next++] : null;
-        }
-
-        public void Reset()
-        {
-            m_next = 0;
         }
     }
 
