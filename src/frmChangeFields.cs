@@ -39,7 +39,7 @@ namespace GeometryConverter1050.frm
 				DataGridView1.Rows.RemoveAt(i + 1);//選択行を削除
 				DataGridView1.CurrentCell = null;//データグリッドビュー内の現在のセルの設定を解除
 				DataGridView1.ClearSelection();//選択解除
-				DataGridView1.Rows[i - 1].Cells[1].Selected = true;
+				DataGridView1.CurrentCell = DataGridView1.Rows[i - 1].Cells[1];
 
 				}
 		}
@@ -60,7 +60,7 @@ namespace GeometryConverter1050.frm
 				DataGridView1.Rows.RemoveAt(i);//選択行を削除
 				DataGridView1.CurrentCell = null;//データグリッドビュー内の現在のセルの設定を解除
 				DataGridView1.ClearSelection();//選択解除
-				DataGridView1.Rows[i + 1].Cells[1].Selected = true;
+				DataGridView1.CurrentCell = DataGridView1.Rows[i + 1].Cells[1];
 
 				}
 		}
@@ -240,6 +240,7 @@ namespace GeometryConverter1050.frm
 					with_1.Rows[row].Cells[5].Value = Convert.ToString(1);
 				}
 			}
+			DataGridView1.RefreshEdit();//Monoは最初の行の追加で空の値のまま編集を始める（その空の値で上書きされる）
 
 		}
 

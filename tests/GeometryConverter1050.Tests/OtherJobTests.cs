@@ -94,6 +94,32 @@ namespace GeometryConverter1050.Tests
             Assert.Equal("stores2", TopLayer());
         }
 
+        /// <summary>↓ keeps the moved field current: ↓ twice on NAME, then 新規 inserts before it, names kept in the shown grid (issue 11).</summary>
+        [Fact]
+        public void ChangeFieldsDownKeepsMovingTheSameField()
+        {
+            string folder = NewFolder();
+            Map(Shapefile(folder, "towns", new[] { "POINT(1 2)" }, new[] { new object[] { "NAME", "A", "POP", "120", "RATE", "0.5" } }));
+            string shp = Path.Combine(folder, "towns2.shp");
+
+            using (var window = new Form())
+                Assert.Empty(Run<frmChangeFields>("ChangeFields", form =>
+                {
+                    window.Controls.Add(form);
+                    window.Show(); // shown, Mono edits the grid's current cell from the first row on
+                    Choose(form, "cmbInputFile", "towns");
+                    Control<Button>(form, "cmdDown").Focus(); // a click on ↓ takes the focus from the grid
+                    Click(form, "cmdDown_Click");
+                    Click(form, "cmdDown_Click");
+                    Click(form, "cmdNew_Click");
+                    Output(form, shp);
+                    window.Hide();
+                }));
+            Assert.Equal(new[] { "POP", "RATE", "NewFiled", "NAME" }, Describe(shp).Fields.Select(f => f.Split(' ')[0]));
+            var row = Assert.Single(Read(shp)).Attributes;
+            Assert.Equal("120 0.5 0 A", string.Join(" ", row["POP"], row["RATE"], row["NewFiled"], row["NAME"]));
+        }
+
         [Theory]
         [InlineData("CreatePoint", "(ポイント)", "Point")]
         [InlineData("CreateLine", "(ライン)", "PolyLine")]
