@@ -38,6 +38,7 @@ namespace GeometryConverter1050.frm
 
             IFeatureClass pFC = null;
             pFC = mdl.mdlConst.pInputFlayer.FeatureClass;
+            cmbZField.Items.Clear();
 
             for (int i = 0; i <= pFC.Fields.FieldCount - 1; i++)
             {
@@ -74,6 +75,7 @@ namespace GeometryConverter1050.frm
                 cmbInputFile.Text = strFileName;
 
                 pFeatureClass = mdl.mdlConst.pInputFlayer.FeatureClass;
+                cmbZField.Items.Clear();
                 for (int i = 0; i <= pFeatureClass.Fields.FieldCount - 1; i++)
                 {
                     if (pFeatureClass.Fields.get_Field(i).Type == esriFieldType.esriFieldTypeGeometry)
