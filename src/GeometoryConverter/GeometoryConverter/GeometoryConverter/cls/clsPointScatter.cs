@@ -160,7 +160,7 @@ IFeatureClass pInFClass = null;
                                 dblX = pNew_Point.X - pTemp_Point.X;
                                 dblY = pNew_Point.Y - pTemp_Point.Y;
 
-                                if (Math.Sqrt(Math.Pow(dblX, 2)+ Math.Pow(dblY, 2)) < dblDistanceValue)
+                                if (Math.Sqrt(Math.Pow(dblX, 2)+ Math.Pow(dblY, 2)) <= dblDistanceValue)
                                 {
                                     blnVal = true;
                                 }
@@ -216,6 +216,8 @@ IFeatureClass pInFClass = null;
 
                         pInFeature = pColumn.NextFeature();
                     }
+
+                    pOutCursorParent.Flush();
 
                     // ********* dialog プログレスバー非表示 *********
                     pProgDlg.HideDialog();
