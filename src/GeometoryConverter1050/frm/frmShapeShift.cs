@@ -42,9 +42,13 @@ namespace GeometryConverter1050
 						if (pFeatureClass.Fields.get_Field(fieldIDxz).Type == esriFieldType.esriFieldTypeGeometry) {
 							if (pFeatureClass.Fields.get_Field(fieldIDxz).GeometryDef.HasM == true) {
 								chkMValue.CheckState = System.Windows.Forms.CheckState.Checked;
+							} else {
+								chkMValue.CheckState = System.Windows.Forms.CheckState.Unchecked;
 							}
 							if (pFeatureClass.Fields.get_Field(fieldIDxz).GeometryDef.HasZ == true) {
 								chkZValue.CheckState = System.Windows.Forms.CheckState.Checked;
+							} else {
+								chkZValue.CheckState = System.Windows.Forms.CheckState.Unchecked;
 							}
 
 						}
@@ -103,9 +107,13 @@ namespace GeometryConverter1050
 					if (pFeatureClass.Fields.get_Field(fieldIDxz).Type == esriFieldType.esriFieldTypeGeometry) {
 						if (pFeatureClass.Fields.get_Field(fieldIDxz).GeometryDef.HasM == true) {
 							chkMValue.CheckState = System.Windows.Forms.CheckState.Checked;
+						} else {
+							chkMValue.CheckState = System.Windows.Forms.CheckState.Unchecked;
 						}
 						if (pFeatureClass.Fields.get_Field(fieldIDxz).GeometryDef.HasZ == true) {
 							chkZValue.CheckState = System.Windows.Forms.CheckState.Checked;
+						} else {
+							chkZValue.CheckState = System.Windows.Forms.CheckState.Unchecked;
 						}
 
 					}
