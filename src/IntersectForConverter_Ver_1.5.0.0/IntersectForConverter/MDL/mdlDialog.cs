@@ -373,13 +373,13 @@ namespace GeometryConverter1050.mdl
             {
                 string sTemp4 = Strings.Mid(sPath, i, 4);
                 sTemp = Strings.Mid(sPath, i, 5);
-                if (sTemp4 == ".mdb")
-                {
-                    sOutputType = "PGDB";
-                }
-                else if (sTemp == ".mdb\\")
+                if (sTemp == ".mdb\\")
                 {
                     sOutputType = "PGDB_FD";
+                }
+                else if (sTemp4 == ".mdb")
+                {
+                    sOutputType = "PGDB";
                 }
 
                 i -= 1;
