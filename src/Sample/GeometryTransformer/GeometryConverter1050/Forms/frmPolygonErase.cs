@@ -97,7 +97,7 @@ namespace GeometryConverter1050.frm
                         }
                     }
                 }
-                else if (mdlConst.g_doc.FocusMap.get_Layer(i) is ESRI.ArcGIS.Carto.ICompositeLayer)
+                else if (mdlConst.g_doc.FocusMap.get_Layer(i) is ESRI.ArcGIS.Carto.IGroupLayer)
                 {
                     mdlFunctions.fnSearchLayerInGroup((ESRI.ArcGIS.Carto.IGroupLayer)mdlConst.g_doc.FocusMap.get_Layer(i), cmbInputFile2.Text, "POLYGON", ref pOutputFlayer);
                 }
