@@ -24,6 +24,7 @@ namespace GeometryConverter1050.frm
 		}
 		private void cmdUp_Click(System.Object sender, System.EventArgs e)
 		{
+				if (DataGridView1.CurrentRow == null) return;
 				int i = DataGridView1.CurrentRow.Index;
 
 				if (i > 0) {
@@ -45,6 +46,7 @@ namespace GeometryConverter1050.frm
 		}
 		private void cmdDown_Click(System.Object sender, System.EventArgs e)
 		{
+				if (DataGridView1.CurrentRow == null) return;
 				int i = DataGridView1.CurrentRow.Index;
 
 				if (i < DataGridView1.RowCount-1) {
@@ -67,6 +69,7 @@ namespace GeometryConverter1050.frm
 
 		private void cmdNew_Click(System.Object sender, System.EventArgs e)
 		{
+			if (DataGridView1.CurrentRow == null) return;
 			var i = DataGridView1.CurrentRow.Index;
 
 			DataGridView1.Rows.Insert(DataGridView1.CurrentRow.Index, 1);
@@ -81,6 +84,7 @@ namespace GeometryConverter1050.frm
 		}
 		private void cmdDelete_Click(System.Object sender, System.EventArgs e)
 		{
+			if (DataGridView1.CurrentRow == null) return;
 			var i = DataGridView1.CurrentRow.Index;
 			if ((string)(DataGridView1.Rows[i].Cells[0].Value) == "0") {
 				Interaction.MsgBox("このフィールドは削除できません。", Constants.vbInformation, "行の削除確認");
@@ -380,7 +384,8 @@ namespace GeometryConverter1050.frm
 			}
 
 			for (i = 0; i <= DataGridView1.Rows.Count - 1; i++) {
-				if (!Information.IsNumeric((DataGridView1.Rows[i].Cells[4].Value)) || Convert.ToInt32((DataGridView1.Rows[i].Cells[4].Value)) < 0) {
+				int len;
+				if (!Information.IsNumeric((DataGridView1.Rows[i].Cells[4].Value)) || !int.TryParse(Convert.ToString(DataGridView1.Rows[i].Cells[4].Value), out len) || len < 0) {
 					Interaction.MsgBox("長さフィールドが不正です", Constants.vbInformation, "フィールドエラー");
 					return false;
 				}
