@@ -32,6 +32,8 @@ namespace GeometryConverter1050.frm
             IGeographicCoordinateSystem2 pGeoCoor2 = null;
 
             pInFCls = mdlConst.pInputFlayer.FeatureClass;
+            chkMValue.CheckState = CheckState.Unchecked;
+            chkZValue.CheckState = CheckState.Unchecked;
 
             for (i = 0; i <= pInFCls.Fields.FieldCount - 1; i++)
             {
@@ -196,6 +198,8 @@ namespace GeometryConverter1050.frm
             //M値とZ値の継承の初期化
             blMValue = false;
             blZValue = false;
+            blMValue = chkMValue.Checked;
+            blZValue = chkZValue.Checked;
 
             // 許容値チェック
             //[if_else]　許容値が数値かチェック
@@ -227,7 +231,7 @@ namespace GeometryConverter1050.frm
 
             //変換処理
             clsPolygonBuffer.ConvertPolygonBuffer(mdlConst.pInputFlayer, strOutPath,
-                blMValue, blZValue, dblToleranceValue);
+                blZValue, blMValue, dblToleranceValue);
 
             //結果画面の表示
             if (!String.IsNullOrEmpty(mdlConst.strResultMessage))
