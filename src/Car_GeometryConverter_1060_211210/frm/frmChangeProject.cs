@@ -36,6 +36,8 @@ namespace GeometryConverter1050.frm
             IFeatureClass pClass = (IFeatureClass)(mdlConst.pInputFlayer.FeatureClass);
             int pFlag;
 
+            chkMValue.CheckState = CheckState.Unchecked;
+            chkZValue.CheckState = CheckState.Unchecked;
             for (pFlag = 0; pFlag <= pClass.Fields.FieldCount - 1; pFlag++)
             {
                 if (pClass.Fields.get_Field(pFlag).Type == esriFieldType.esriFieldTypeGeometry)
@@ -89,6 +91,8 @@ namespace GeometryConverter1050.frm
                 IFeatureClass pClass = (IFeatureClass)(mdlConst.pInputFlayer.FeatureClass);
                 int pFlag;
 
+                chkMValue.CheckState = CheckState.Unchecked;
+                chkZValue.CheckState = CheckState.Unchecked;
                 for (pFlag = 0; pFlag <= pClass.Fields.FieldCount - 1; pFlag++)
                 {
                     if (pClass.Fields.get_Field(pFlag).Type == esriFieldType.esriFieldTypeGeometry)
