@@ -36,6 +36,8 @@ namespace GeometryConverter1050.frm
 
                 pInputFeatureClass = mdlConst.pInputFlayer.FeatureClass;
 
+                chkMValue.CheckState = CheckState.Unchecked;
+                chkZValue.CheckState = CheckState.Unchecked;
                 for (i = 0; i <= (pInputFeatureClass.Fields.FieldCount - 1); i++)
                 {
                     if ((pInputFeatureClass.Fields.get_Field(i).Type == esriFieldType.esriFieldTypeGeometry))
@@ -122,6 +124,8 @@ namespace GeometryConverter1050.frm
                 {
                     int i = 0;
 
+                    chkMValue.CheckState = CheckState.Unchecked;
+                    chkZValue.CheckState = CheckState.Unchecked;
                     for (i = 0; i <= (pInputFeatureClass.Fields.FieldCount - 1); i++)
                     {
                         if ((pInputFeatureClass.Fields.get_Field(i).Type == esriFieldType.esriFieldTypeGeometry))
