@@ -119,6 +119,8 @@ namespace GeometryConverter1050.frm
 
 				pFC = mdlConst.pInputFlayer.FeatureClass;
 
+				chkMValue.CheckState = CheckState.Unchecked;
+				chkZValue.CheckState = CheckState.Unchecked;
 				for (i = 0; i <= pFC.Fields.FieldCount - 1; i++) {
 					if (pFC.Fields.Field[i].Type == esriFieldType.esriFieldTypeGeometry) {
 						if (pFC.Fields.Field[i].GeometryDef.HasM) {
@@ -478,6 +480,8 @@ namespace GeometryConverter1050.frm
 
 			pFC = mdlConst.pInputFlayer.FeatureClass;
 
+			chkMValue.CheckState = CheckState.Unchecked;
+			chkZValue.CheckState = CheckState.Unchecked;
 			for (i = 0; i <= pFC.Fields.FieldCount - 1; i++) {
 				if (pFC.Fields.Field[i].Type == esriFieldType.esriFieldTypeGeometry) {
 					if (pFC.Fields.Field[i].GeometryDef.HasM) {
