@@ -31,6 +31,8 @@ namespace GeometryConverter1050.frm {
             IFeatureClass pInFc = null;
             pInFc = mdlConst.pInputFlayer.FeatureClass;
 
+            chkMValue.CheckState = CheckState.Unchecked;
+            chkZValue.CheckState = CheckState.Unchecked;
             for (int j = 0; j <= pInFc.Fields.FieldCount - 1; j++)
             {
                 if (pInFc.Fields.get_Field(j).Type == esriFieldType.esriFieldTypeGeometry)
@@ -79,6 +81,8 @@ namespace GeometryConverter1050.frm {
                 cmbInputFile.Text = pFileBaseName;
                 pInFc = mdlConst.pInputFlayer.FeatureClass;
 
+                chkMValue.CheckState = CheckState.Unchecked;
+                chkZValue.CheckState = CheckState.Unchecked;
                 for (int j = 0; j <= pInFc.Fields.FieldCount - 1; j++)
                 {
                     if (pInFc.Fields.get_Field(j).Type == esriFieldType.esriFieldTypeGeometry)
