@@ -205,11 +205,13 @@ namespace GeometryConverter1050.Tests
         public void ShapeShiftMovesEveryFeature()
         {
             string folder = NewFolder();
-            Map(Shapefile(folder, "blocks", new[] { "POLYGON((0 0,0 10,10 10,10 0,0 0))" }, new[] { new object[] { "NAME", "A" } }));
+            Map(Shapefile(folder, "blocks", new[] { "POLYGON((0 0,0 10,10 10,10 0,0 0))" }, new[] { new object[] { "NAME", "A" } }),
+                Shapefile(folder, "blocks_z", new[] { "POLYGON Z((0 0 1,0 10 1,10 10 1,10 0 1,0 0 1))" }));
 
             string unit = null;
             var dialogs = Run<frmShapeShift>("ShapeShift", form =>
             {
+                Choose(form, "cmbInputFile", "blocks_z"); // a Z/M layer first: its Z/M must not stay with the next one
                 Choose(form, "cmbInputFile", "blocks");
                 unit = Control<Label>(form, "lblUnit1").Text;
                 Control<TextBox>(form, "txtXShiftValue").Text = "100";
@@ -223,8 +225,9 @@ namespace GeometryConverter1050.Tests
             Assert.True(moved.Geometry.EqualsTopologically(Wkt("POLYGON((100 -50,100 -40,110 -40,110 -50,100 -50))")), moved.Geometry.AsText());
             Assert.Equal("A", moved.Attributes["NAME"]);
             Assert.Contains("JGD_2000_Japan_Zone_9", Describe(Path.Combine(folder, "blocks_mv.shp")).Prj);
+            Assert.Equal("Polygon", Describe(Path.Combine(folder, "blocks_mv.shp")).Type);
             Assert.Equal("blocks_mv", TopLayer());
-            Assert.Equal(2, mdlConst.g_doc.FocusMap.LayerCount);
+            Assert.Equal(3, mdlConst.g_doc.FocusMap.LayerCount);
         }
 
         [Fact]
@@ -310,15 +313,23 @@ namespace GeometryConverter1050.Tests
                     Control<DataGridView>(form, "DataGridView1").Rows[1].Cells[1].Value = "NAME";
                     Output(form, shp);
                 }));
+            Assert.Equal(new[] { "フィールドエラー: 長さフィールドが不正です", "フィールドエラー: フィールドの設定が不正です" },
+                Run<frmChangeFields>("ChangeFields", form =>
+                {
+                    Choose(form, "cmbInputFile", "stores");
+                    Control<DataGridView>(form, "DataGridView1").Rows[1].Cells[4].Value = "2.5";
+                    Output(form, shp);
+                }));
             Assert.False(File.Exists(shp));
         }
 
-        /// <summary>Suspected slip: choosing (or cancelling) the output of frmChangeFields before the input.</summary>
+        /// <summary>Suspected slip: choosing (or cancelling) the output of frmChangeFields, or pressing ↑ ↓ 新規 削除, before the input.</summary>
         [Fact]
         public void ChangeFieldsOutputBeforeInputDoesNotThrow()
         {
             Map();
             var form = Form<frmChangeFields>("ChangeFields");
+            foreach (string button in new[] { "cmdUp_Click", "cmdDown_Click", "cmdNew_Click", "cmdDelete_Click" }) Click(form, button);
             var dialogs = Dialogs(() => Click(form, "cmdOpenOutFile_Click_1"));
             Assert.Single(dialogs);
             Assert.Equal("", Control<TextBox>(form, "txtOutputFile").Text);

@@ -183,19 +183,31 @@ namespace GeometryConverter1050.Tests
         }
 
         [Fact]
-        public void PointScatterTakesANegativeToleranceByItsSize()
+        public void PointScatterTakesANegativeToleranceByItsSizeAndEndsForZero()
         {
-            // clsPointScatter drew within |tol| but accepted only distances < tol: a negative tolerance never ended.
-            Feature[] result = null;
+            // clsPointScatter drew within |tol| but accepted only distances < tol: a negative tolerance never ended,
+            // nor did a zero one once its warning was answered OK.
+            Feature[] result = null, zero = null;
             Exception error = null;
             var thread = new System.Threading.Thread(() =>
             {
                 try
                 {
                     string folder = TestSupport.NewFolder(), output = Path.Combine(folder, "out.shp");
-                    var form = Open<frmPointScatter>("PointScatter", output, TestSupport.Shapefile(folder, "pts", new[] { "POINT(100 100)", "POINT(100 100)" }));
+                    string pts = TestSupport.Shapefile(folder, "pts", new[] { "POINT(100 100)", "POINT(100 100)" });
+                    var form = Open<frmPointScatter>("PointScatter", output, pts);
                     TestSupport.Control<TextBox>(form, "txtToleranceValue").Text = "-5";
                     result = RunJob(form, output);
+
+                    output = Path.Combine(folder, "zero.shp");
+                    form = Open<frmPointScatter>("PointScatter", output, pts);
+                    TestSupport.Control<TextBox>(form, "txtToleranceValue").Text = "0";
+                    var ok = new Timer { Interval = 100 };
+                    ok.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList().ForEach(f => f.DialogResult = DialogResult.OK);
+                    ok.Start();
+                    try { TestSupport.Click(form, "cmdNext_Click"); }
+                    finally { ok.Dispose(); }
+                    zero = TestSupport.Read(output);
                 }
                 catch (Exception ex) { error = ex; }
             }) { IsBackground = true };
@@ -205,6 +217,7 @@ namespace GeometryConverter1050.Tests
             if (error != null) throw error;
             double moved = result[1].Geometry.Coordinate.Distance(new Coordinate(100, 100));
             Assert.True(moved > 0 && moved < 5, "moved by " + moved);
+            Assert.Equal(new Coordinate(100, 100), zero[1].Geometry.Coordinate);
         }
 
         [Fact]
