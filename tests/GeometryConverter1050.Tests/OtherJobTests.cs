@@ -1,4 +1,4 @@
-// The other jobs (issue 7), each run through its tool form as frmMain's button opens it: change fields, new point/line/
+// The other jobs, each run through its tool form as frmMain's button opens it: change fields, new point/line/
 // polygon classes, copy a coordinate system (reproject), relative move, multi-erase, and 使い方 (the manual); plus the
 // checks a user can trip on these forms. Outputs are read back from disk.
 using System;
@@ -94,7 +94,7 @@ namespace GeometryConverter1050.Tests
             Assert.Equal("stores2", TopLayer());
         }
 
-        /// <summary>↓ keeps the moved field current: ↓ twice on NAME, then 新規 inserts before it, names kept in the shown grid (issue 11).</summary>
+        /// <summary>↓ keeps the moved field current: ↓ twice on NAME, then 新規 inserts before it, names kept in the shown grid.</summary>
         [Fact]
         public void ChangeFieldsDownKeepsMovingTheSameField()
         {

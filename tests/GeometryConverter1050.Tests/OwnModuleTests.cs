@@ -1,4 +1,4 @@
-// The rules the own modules (issue 3: mdlFunctions, mdlDBUtility, frmResult) decide, through the forms that call them:
+// The rules the own modules (mdlFunctions, mdlDBUtility, frmResult) decide, through the forms that call them:
 // the path check, the output-path split, the output's field order against the index copy, the layer combos, frmResult.
 using System.IO;
 using System.Linq;

@@ -1,4 +1,4 @@
-// The point jobs (issue 6) run through their forms as frmMain docks them: Point2Polygon, Point2Line, PointConvexFull,
+// The point jobs run through their forms as frmMain docks them: Point2Polygon, Point2Line, PointConvexFull,
 // CreateDelaunay, CreateVoronoi, PointScatter, CreateSpider, CreateSpider2; the output is read back from disk.
 using System;
 using System.Collections.Generic;
