@@ -145,7 +145,7 @@ IFeatureClass pInFClass = null;
                                     }
                                 }
                             }
-                            pOutBufferParent.set_Value((int)intTemp, (int)0);
+                            pOutBufferParent.set_Value(intTemp, 0);
                             pOutCursorParent.InsertFeature(pOutBufferParent);
                         }
                         else
@@ -201,7 +201,7 @@ IFeatureClass pInFClass = null;
                             }
 
                             // Mark random point
-                            pOutBufferParent.set_Value((int)intTemp, (int)1);
+                            pOutBufferParent.set_Value(intTemp, 1);
                             pOutCursorParent.InsertFeature(pOutBufferParent);
                         }
 

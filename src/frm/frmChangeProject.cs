@@ -33,7 +33,7 @@ namespace GeometryConverter1050.frm
         {
             mdlConst.pInputFlayer = mdlFunctions.fnGetLayersInComboBox(cmbInputFile, "ALL");
 
-            IFeatureClass pClass = (IFeatureClass)(mdlConst.pInputFlayer.FeatureClass);
+            IFeatureClass pClass = mdlConst.pInputFlayer.FeatureClass;
             int pFlag;
 
             chkMValue.CheckState = CheckState.Unchecked;
@@ -88,7 +88,7 @@ namespace GeometryConverter1050.frm
             if (mdlDialog.BrowseForInputName(ref pName, ref pDataName, esriDatasetType.esriDTFeatureClass, "ALL", this.Handle.ToInt32(), ref mdlConst.pInputFlayer))
             {
                 cmbInputFile.Text = pName;
-                IFeatureClass pClass = (IFeatureClass)(mdlConst.pInputFlayer.FeatureClass);
+                IFeatureClass pClass = mdlConst.pInputFlayer.FeatureClass;
                 int pFlag;
 
                 chkMValue.CheckState = CheckState.Unchecked;

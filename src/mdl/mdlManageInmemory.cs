@@ -98,7 +98,7 @@ namespace GeometryConverter1050.mdl
                             pFieldEdit = (IFieldEdit)pField;
 
                             pFieldEdit.Length_2 = pOriFClass.Fields.get_Field(i).Length;
-                            pFieldEdit.Name_2 = (string)pOriFClass.Fields.get_Field(i).Name;
+                            pFieldEdit.Name_2 = pOriFClass.Fields.get_Field(i).Name;
                             pFieldEdit.AliasName_2 = pOriFClass.Fields.get_Field(i).AliasName;
                             pFieldEdit.Type_2 = pOriFClass.Fields.get_Field(i).Type;
 
